@@ -135,8 +135,8 @@ public class FriendlyAnimalController : NPCAlly
 	/// <param name="playerMouth">Player's mouth game object.</param>
 	public void GetEaten(Transform playerMouth)
 	{
-		// Clears the shared eatable flag before the object is destroyed.
+		// Clears the shared eatable flag, then the animal is counted and removed.
 		Variables.isEatableFishArea = false;
-		Destroy(NPCTransform);
+		removeNPC(Constants.LevelType.ANIMAL_KILLING);
 	}
 }

@@ -14,7 +14,7 @@ public class LevelExitListener : MonoBehaviour
 	{
 		manager = GameObject.FindWithTag("Manager");
 
-		if (gameObject.name.Equals ("btnCancel")) {
+		if (gameObject.name.Equals ("btn_Cancel")) {
 			SingeltonBase<SubMenuManager>.Instance.EnableBackground();
 		}
 
@@ -31,7 +31,7 @@ public class LevelExitListener : MonoBehaviour
 			// it by tag.
 			if(GameObject.FindGameObjectWithTag("Radar"))
 			{
-			(GameObject.FindGameObjectWithTag("Radar").GetComponent<Radar>()).enabled = false;
+			(GameObject.FindGameObjectWithTag("Radar").GetComponent<NewRadar>()).enabled = false;
 			}
 
 			// Freezes time-driven gameplay. BtnOnClick sets it back to 1 before any branch runs.
@@ -58,7 +58,7 @@ public class LevelExitListener : MonoBehaviour
 
 			if (GameObject.FindGameObjectWithTag ("Radar"))
 			{
-				(GameObject.FindGameObjectWithTag ("Radar").GetComponent<Radar>()).enabled = true;
+				(GameObject.FindGameObjectWithTag ("Radar").GetComponent<NewRadar>()).enabled = true;
 			}
 			GameObject.FindWithTag("Hud").GetComponent<EventHandler>().HideHud(true, 1);
 

@@ -48,4 +48,18 @@ public class NPC : MonoBehaviour {
     public NPCAnimation getNPCAnimation() {
         return NPCAnim;
     }
+
+	// Shared by every creature eaten or killed and every boat destroyed: the HUD counts it, the
+	// scene's SpawnManager (if any) respawns it later, and it is removed.
+	protected void removeNPC(Constants.LevelType killType) {
+		GameObject.FindWithTag ("Hud").GetComponent<EventHandler> ().updateKillCount (killType);
+		SpawnManager spawnManager = FindObjectOfType<SpawnManager> ();
+		if (spawnManager) {
+			EnemyBO enemy = new EnemyBO (name);
+			enemy.enemyPosition = transform.position;
+			enemy.enemyRotation = transform.rotation;
+			spawnManager.saveEnemyTransform (enemy);
+		}
+		Destroy (gameObject);
+	}
 }

@@ -451,7 +451,7 @@ public class Player : MonoBehaviour {
 					playerAnimation.GrabAttackAnimation();
 					
 					//setting the prey have been eaten
-					preyColliders[i].gameObject.GetComponent<TropicalController>().GetEaten(playerMouth);
+					preyColliders[i].gameObject.GetComponent<FriendlyAnimalController>().GetEaten(playerMouth);
 
                     //To increase player health on eating a PREY
                     eventHandler.showPlayerHealthBar();

@@ -280,4 +280,20 @@ public class PlayerController : Player {
 		GetComponent<Animator> ().SetBool ("IsIdle", true);
 	}
 
+	//receivers of the land and water messages of PlayerIsOnLandOrWater
+	void RunActive()
+	{
+		GetComponent<Animator> ().SetBool ("Run", true);
+	}
+
+	void WalkActive()
+	{
+		GetComponent<Animator> ().SetBool ("Walk", true);
+	}
+
+	void SwimActive()
+	{
+		GetComponent<Animator> ().SetBool ("Swim", true);
+	}
+
 }

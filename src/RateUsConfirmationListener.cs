@@ -17,7 +17,7 @@ public class RateUsConfirmationListener : MonoBehaviour
   void Start()
   {
     if (GameObject.FindWithTag("Radar")) {
-      FindObjectOfType<Radar>().enabled = false;
+      FindObjectOfType<NewRadar>().enabled = false;
     }
   }
 

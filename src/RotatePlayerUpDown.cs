@@ -209,9 +209,11 @@ public class RotatePlayerUpDown : Player {
 			} else if(jump) {
 				if(jumpUp)
 				{
+					jumpPlayerUp();
 				}
 				else
 				{
+					jumpPlayerDown();
 				}
 			} else {
 				tempAngles = transform.eulerAngles;

@@ -47,7 +47,7 @@ public class SpawnManager : MonoBehaviour {
 	/// </summary>
 	public void saveEnemyTransform(EnemyBO enemy)
 	{
-		tempEnemyObject.enemyName = enemy.enemyName;
+		tempEnemyObject = new EnemyBO(enemy.enemyName);
 		tempEnemyObject.enemyPosition = enemy.enemyPosition;
 		tempEnemyObject.enemyRotation = enemy.enemyRotation;
 

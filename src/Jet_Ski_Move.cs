@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class Jet_Ski_Move : MonoBehaviour
+{
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class SharkActionManager : MonoBehaviour
+{
+	public class Action
+	{
+	}
+}
