@@ -104,6 +104,8 @@ public class EventHandler : MonoBehaviour {
 
 	public void OnPauseBtnClick()
 	{
+		// the HUD hides behind the pause menu; its Resume shows it again
+		HideHud (false, 0);
 		SingeltonBase<GameManager>.Instance.ChangeState (GameManager.SoundState.BUTTONCLICKSOUND, GameManager.GameState.PAUSEMENU);
 	}
 
@@ -116,7 +118,7 @@ public class EventHandler : MonoBehaviour {
 			Variables.killCount++;
 			//mission complete once the target is reached
 			if (Variables.killCount == Variables.currentMissionCount) {
-				SingeltonBase<GameManager>.Instance.ChangeState (GameManager.SoundState.QUESTCOMPLETIONSOUND, GameManager.GameState.LEVELCOMPLETE);
+				SingeltonBase<GameManager>.Instance.ChangeState (GameManager.SoundState.NONE, GameManager.GameState.LEVELCOMPLETE);
 			}
 		}
 	}
