@@ -143,8 +143,11 @@ public static class Scenes
 			go = Make (name, "Enemy", null, position, typeof(Animator), typeof(JellyFishController));
 		else if (name == "Dolphin")
 			go = Make (name, "EatableDolphin", null, position, typeof(Rigidbody), typeof(Animator), typeof(DolphinController));
-		else if (name == "Sardine" || name == "Tropical")
+		else if (name == "Sardine" || name == "Tropical") {
 			go = Make (name, "EatableAnimal", null, position, typeof(Rigidbody), typeof(Animator), typeof(FriendlyAnimalController));
+			// the animal's trigger that notices the player, beside its body
+			go.AddComponent<SphereCollider> ().isTrigger = true;
+		}
 		else if (name == "ArmyMan")
 			go = Make (name, "ArmyMan", null, position, typeof(Rigidbody), typeof(ShooterController));
 		else
@@ -342,7 +345,7 @@ public static class Scenes
 		Make ("KinematicZone", null, null, o + new Vector3 (-26f, 0f, -25f), typeof(SphereCollider), typeof(ComponentAdjustment)).GetComponent<SphereCollider> ().radius = 12f;
 
 		// a land animal the AI steers between the running points
-		GameObject turtle = Make ("Turtle", null, null, o + new Vector3 (30f, 0f, -20f), typeof(Animator), typeof(SphereCollider), typeof(StartSwimming));
+		GameObject turtle = Make ("Turtle", null, null, o + new Vector3 (30f, 0f, -20f), typeof(Animator), typeof(BoxCollider), typeof(SphereCollider), typeof(StartSwimming));
 		turtle.GetComponent<SphereCollider> ().isTrigger = true;
 		Make ("AIRig", null, turtle, Vector3.zero, typeof(AIRig));
 		Make ("ChangePathTrigger", null, turtle, new Vector3 (0f, 0f, 2f), typeof(SphereCollider), typeof(SwimChangePathTriggerCollider)).GetComponent<SphereCollider> ().isTrigger = true;

@@ -194,22 +194,29 @@ namespace UnityEngine
             Meet(a, b, "OnTriggerExit", "OnCollisionExit", false);
         }
 
-        // Trigger messages if either has a trigger collider, else collision messages (and the controller's hit).
+        // Trigger messages if either has a trigger collider; collision messages (and the controller's hit) if
+        // both have a solid one.
         static void Meet(GameObject a, GameObject b, string trigger, string collision, bool begins)
         {
             const SendMessageOptions quiet = SendMessageOptions.DontRequireReceiver;
-            if (a.components.Concat(b.components).Any(c => c is Collider && ((Collider)c).isTrigger))
+            if (HasCollider(a, true) || HasCollider(b, true))
             {
                 a.SendMessage(trigger, b.GetComponent<Collider>(), quiet);
                 b.SendMessage(trigger, a.GetComponent<Collider>(), quiet);
-                return;
             }
+            if (!HasCollider(a, false) || !HasCollider(b, false))
+                return;
             a.SendMessage(collision, new Collision(b), quiet);
             b.SendMessage(collision, new Collision(a), quiet);
             if (begins && a.GetComponent<CharacterController>() != null)
                 a.SendMessage("OnControllerColliderHit", new ControllerColliderHit(b), quiet);
             if (begins && b.GetComponent<CharacterController>() != null)
                 b.SendMessage("OnControllerColliderHit", new ControllerColliderHit(a), quiet);
+        }
+
+        static bool HasCollider(GameObject g, bool trigger)
+        {
+            return g.components.Any(c => c is Collider && ((Collider)c).isTrigger == trigger);
         }
 
         // Components of active objects in the world.
