@@ -44,10 +44,22 @@ public class FightTests : RoundTest
 		Assert.Contains("dolphin", Host.Sounds);
 		Assert.Equal(1f, HealthBar.fillAmount);
 		Assert.Equal(1, Variables.killCount);
+		// an eatable animal grabbed (not the mission's kind), an army man touched (a human)
+		Run("run 0.6");
+		Find("Tropical").transform.position = diver;
+		Run("tap btn_Grab");
+		Assert.Null(Find("Tropical"));
+		Run("run 0.6");
+		Find("ArmyMan").transform.position = diver;
+		Run("touch ArmyMan");
+		Assert.Null(Find("ArmyMan"));
+		Assert.Contains("shooterSound", Host.Sounds);
+		Assert.Equal(2, Variables.killCount);
 		Run("run 2.1");
 		Assert.NotNull(Find("Dolphin(Clone)"));
+		Assert.NotNull(Find("Tropical(Clone)"));
 		Run("touch Male_diver");
-		Assert.Equal(2, Variables.killCount);
+		Assert.Equal(3, Variables.killCount);
 		Assert.Equal(1, Logged("GamePlay:TutorialStep3"));
 	}
 

@@ -56,6 +56,8 @@ public class MissionTests : RoundTest
 		Run("touch Male_diver");
 		Run("tap btn_Pause");
 		AssertPaused(true);
+		// the pause menu's Cancel button shows the sub-menu background
+		Assert.NotNull(Find("SubMenuBackground"));
 		Run("tap btn_Resume");
 		AssertPaused(false);
 		Run("tap btn_Pause");
