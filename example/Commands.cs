@@ -32,10 +32,7 @@ public static class Commands
 		}
 		// stack traces dropped, repeated lines counted
 		List<string> lines = output.ToString ().Split ('\n').Select (l => l.TrimEnd ('\r')).Where (l => l.Length > 0 && !l.StartsWith ("   at ")).ToList ();
-		return string.Join ("\n", lines.Distinct ().Select (l => {
-			int count = lines.Count (other => other == l);
-			return count > 1 ? l + " (x" + count + ")" : l;
-		}));
+		return string.Join ("\n", lines.GroupBy (l => l).Select (g => g.Count () > 1 ? g.Key + " (x" + g.Count () + ")" : g.Key));
 	}
 
 	static string Execute (string command, string arg)
