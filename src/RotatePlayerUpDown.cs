@@ -266,6 +266,8 @@ public class RotatePlayerUpDown : Player {
 		verticalMoveDirection = transform.TransformDirection (verticalMoveDirection);
 		verticalMoveDirection *= speed*1f;
 		controller.Move (-verticalMoveDirection * Time.deltaTime);
+		// the fall stops at the surface, however long the rise was
+		playerTransform.position = new Vector3(playerTransform.position.x , Mathf.Max (playerTransform.position.y , surfaceLimit), playerTransform.position.z);
 	}
 	
 	private void setJump()

@@ -111,10 +111,15 @@ public class SwimTests : RoundTest
 		for (int i = 0; i < 200 && Player.position.y < 109.4f; i++)
 			Host.Step();
 		// past the frame that crosses it, held at the surface; the long climb ends in a jump
-		for (int i = 0; i < 50; i++) {
+		for (int i = 0; i < 25; i++) {
 			Host.Step();
 			Assert.Equal(109.4f, Player.position.y);
 		}
 		Assert.Contains("jumpSplashSound", Host.Sounds);
+		// let go mid-jump: the shorter rise's fall stops at the surface, where the jump button works
+		Run("release ButtonUp");
+		Run("run 2");
+		Assert.Equal(109.4f, Player.position.y);
+		Assert.EndsWith("tapped btn_Jump", Run("tap btn_Jump"));
 	}
 }
