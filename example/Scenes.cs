@@ -194,6 +194,8 @@ public static class Scenes
 		modes.SetActive (false);
 
 		GameObject levels = Ui ("LevelSelectionMenu", canvas, typeof(Image));
+		for (int i = 1; i <= 18; i++)
+			Btn<LevelSelectionListener> ("btn_Level" + i, levels, l => l.BtnOnClick);
 		GameObject hints = Ui ("HintMenu", levels, typeof(Image));
 		Btn<HintMenuListener> ("btn_Buy", hints, l => l.BtnOnClick);
 		Btn<HintMenuListener> ("btn_Cancel", hints, l => l.BtnOnClick);

@@ -212,8 +212,9 @@ public class LevelCompleteListener : MonoBehaviour
 	/// Maps the 0-based level to a mission type. Indices 4 and 9, and any value outside 0..17,
 	/// become BOAT_DESTRUCTION. The target count row uses currentEpisode-1, so currentEpisode must
 	/// be at least 1. The same copy exists in the other two listeners, so keep all three in step.
+	/// The level-selection menu calls this one.
 	/// </summary>
-	private void setMissionType()
+	public static void setMissionType()
 	{
 		if(UserPrefs.currentLevel == 0 ||UserPrefs.currentLevel == 1 ||UserPrefs.currentLevel == 6 ||UserPrefs.currentLevel == 10 || UserPrefs.currentLevel == 12 || UserPrefs.currentLevel == 14 || UserPrefs.currentLevel == 16 ){
 			Constants.currentLevelType = Constants.LevelType.HUMAN_KILLING;

@@ -80,6 +80,32 @@ public class MenuTests : RoundTest
 	}
 
 	[Fact]
+	public void LevelSelection_AnUnlockedLevelStartsItsRoundWithItsMission_ALockedOneCant()
+	{
+		Run("tap btn_PlayMM");
+		Run("tap btn_Career");
+		Assert.Equal("btn_Level2 is not interactable", Run("tap btn_Level2"));
+		Run("tap btn_Level1");
+		Assert.Equal(GameState.LOADING, State);
+		Run("run 1.5");
+		Assert.Equal("Killer_Whale_Sim2", Application.loadedLevelName);
+		Assert.Equal(GameState.GAMEPLAY, State);
+		Assert.Equal(Constants.LevelType.HUMAN_KILLING, Constants.currentLevelType);
+		Assert.Equal(3, Variables.currentMissionCount);
+		// four levels unlocked: the third starts at its spawn point
+		UserPrefs.unlockLevelsArrays[0] = 4;
+		Run("load MenuScene");
+		Run("tap btn_PlayMM");
+		Run("tap btn_Career");
+		Assert.Equal("btn_Level5 is not interactable", Run("tap btn_Level5"));
+		Run("tap btn_Level3");
+		Run("run 1.5");
+		Assert.Equal(2, UserPrefs.currentLevel);
+		Assert.Equal(Constants.LevelType.ANIMAL_KILLING, Constants.currentLevelType);
+		Assert.Equal(new Vector3(220f, 100f, 100f), Scenes.Player.transform.position);
+	}
+
+	[Fact]
 	public void SettingsPopup_TogglesSoundMusicRecording_CancelRestoresState()
 	{
 		Run("tap btn_PlayMM");
