@@ -105,7 +105,16 @@ public static class Scenes
 			Btn ("btn_Retry", panel, listener.onRetryBtnClick);
 			Btn ("btn_Home", panel, listener.onHomeBtnClick);
 		});
-		foreach (string name in new[] { "LockedLevelUnlock", "OutOfCoins", "VideoAdConfirmation", "LevelRateUs", "MissionTypeWriter", "DecorateHomePopup" })
+		Popup ("LockedLevelUnlock", root => {
+			root.tag = "LockedLevelUnlock";
+			Btn<LockedLevelUnlockListener> ("btn_Unlock", root, l => l.BtnOnClick);
+			Btn<LockedLevelUnlockListener> ("btn_Cancel", root, l => l.BtnOnClick);
+		});
+		Popup ("OutOfCoins", root => {
+			root.tag = "OutOfCoins";
+			Btn<OutOfCoinsListener> ("btn_Close", root, l => l.BtnOnClick);
+		});
+		foreach (string name in new[] { "VideoAdConfirmation", "LevelRateUs", "MissionTypeWriter", "DecorateHomePopup" })
 			Popup (name, null);
 	}
 

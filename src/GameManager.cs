@@ -60,7 +60,8 @@ public class GameManager : SingeltonBase<GameManager>
 			popup = "OutOfCoins";
 			break;
 		}
-		if (popup != null)
+		// not again if it is still open, as when a popup above it goes back to its state
+		if (popup != null && !GameObject.Find(popup + "(Clone)"))
 			Instantiate(Resources.Load("uGUIMenus/" + popup));
 	}
 

@@ -126,9 +126,27 @@ public class FightTests : RoundTest
 		SkipWith(50, 1);
 		Assert.Equal(GameState.LOCKEDLEVELUNLOCK, State);
 		Assert.NotNull(Find("LockedLevelUnlock(Clone)"));
+		// cancel: back to the level-fail popup, still one; unlock: 50 coins for the next level, which starts
+		Run("tap btn_Cancel");
+		Assert.Null(Find("LockedLevelUnlock(Clone)"));
+		Assert.Equal(GameState.LEVELFAIL, State);
+		Assert.Single(Scenes.popups.FindAll(p => p && p.name == "LevelFail(Clone)"));
+		Run("tap btn_Skip");
+		Run("tap btn_Unlock");
+		Run("run 1");
+		Assert.Equal(GameState.GAMEPLAY, State);
+		Assert.Equal(1, UserPrefs.currentLevel);
+		Assert.Equal(Constants.LevelType.HUMAN_KILLING, Constants.currentLevelType);
+		Assert.False(Variables.isLevelSkippedFromGameplay);
+		Reread();
+		Assert.Equal(0, UserPrefs.totalCoins);
+		Assert.Equal(2, UserPrefs.unlockLevelsArrays[0]);
 		SkipWith(49, 1);
 		Assert.Equal(GameState.OUTOFCOINS, State);
 		Assert.NotNull(Find("OutOfCoins(Clone)"));
+		Run("tap btn_Close");
+		Assert.Null(Find("OutOfCoins(Clone)"));
+		Assert.Equal(GameState.LEVELFAIL, State);
 		SkipWith(49, 2);
 		Run("run 0.1");
 		Assert.Equal(GameState.GAMEPLAY, State);
