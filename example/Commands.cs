@@ -11,10 +11,13 @@ public static class Commands
 {
 	// how much of the host's sounds, log and URLs the last "show" covered
 	static int soundsShown, logShown, urlsShown;
+	// the fingers on the screen, as the last "finger" put them
+	static Touch[] fingers = new Touch[0];
 
 	internal static void Forget ()
 	{
 		soundsShown = logShown = urlsShown = 0;
+		fingers = new Touch[0];
 	}
 
 	public static string Run (string line)
@@ -57,26 +60,54 @@ public static class Commands
 			joystick.GetComponent<EasyMobileJoystick> ().position = new Vector2 (Number (xy [0]), Number (xy [1]));
 			return "stick at " + arg;
 		case "touch":
-			return Touch (arg);
+		case "leave":
+			return Contact (arg, command == "touch");
+		case "finger":
+			return Finger (arg.Split (' ').Select (Number).ToArray ());
+		case "lift":
+			// the fingers end where they are
+			Host.SetTouches (fingers.Select (f => new Touch { fingerId = f.fingerId, position = f.position, phase = TouchPhase.Ended }).ToArray ());
+			fingers = new Touch[0];
+			Host.Step ();
+			return "lifted";
+		case "key":
+			KeyCode key;
+			if (!System.Enum.TryParse (arg, out key))
+				return "no key " + arg;
+			Host.PressKey (key);
+			Host.Step ();
+			return "pressed " + arg;
+		case "sample":
+			System.Type sample = typeof(Player).Assembly.GetType ("RenleRa.Json.Examples." + arg);
+			if (sample == null || sample.GetMethod ("Sample") == null)
+				return "no JSON sample " + arg;
+			sample.GetMethod ("Sample").Invoke (System.Activator.CreateInstance (sample), null);
+			return "ran " + arg;
 		case "run":
 			Host.Run (Number (arg));
 			return "ran " + arg + " s";
 		case "state":
 			return State (arg);
 		case "show":
-			return Show ();
+			return arg.Length > 0 ? ShowObject (arg) : Show ();
 		}
 		return "unknown command " + command;
 	}
 
-	// clicks the active button of that name, if it is interactable
+	// clicks the active button of that name, if Unity would: it is interactable, and every CanvasGroup
+	// above it is interactable and blocks raycasts
 	static string Tap (string name)
 	{
 		GameObject go = GameObject.Find (name);
 		Button button = go ? go.GetComponent<Button> () : null;
 		if (button == null)
 			return "no button " + name;
-		if (!button.interactable)
+		bool clickable = button.interactable;
+		for (Transform t = go.transform; t != null; t = t.parent) {
+			CanvasGroup group = t.GetComponent<CanvasGroup> ();
+			clickable &= group == null || (group.interactable && group.blocksRaycasts);
+		}
+		if (!clickable)
 			return name + " is not interactable";
 		button.onClick.Invoke ();
 		Host.Step ();
@@ -103,17 +134,39 @@ public static class Commands
 		return (down ? "holding " : "let go ") + name;
 	}
 
-	// the player meets the object of that name (or its respawned clone)
-	static string Touch (string name)
+	// "NAME" (the player meets or leaves that object) or "NAME OTHER" (NAME meets or leaves OTHER);
+	// each object found by its name or as its respawned clone
+	static string Contact (string arg, bool begins)
 	{
-		GameObject other = GameObject.Find (name) ?? GameObject.Find (name + "(Clone)");
-		if (Scenes.Player == null)
-			return "no player";
+		string[] names = arg.Split (' ');
+		GameObject[] objects = names.Select (n => GameObject.Find (n) ?? GameObject.Find (n + "(Clone)")).ToArray ();
+		GameObject one = names.Length > 1 ? objects [0] : Scenes.Player, other = objects [names.Length - 1];
+		if (one == null)
+			return names.Length > 1 ? "nothing named " + names [0] : "no player";
 		if (other == null)
-			return "nothing named " + name;
-		Host.Contact (Scenes.Player, other);
+			return "nothing named " + names [names.Length - 1];
+		if (begins)
+			Host.Contact (one, other);
+		else
+			Host.Separate (one, other);
 		Host.Step ();
-		return "touched " + other.name;
+		return (names.Length > 1 ? one.name + " " : "") + (begins ? "touched " : "left ") + other.name;
+	}
+
+	// one frame of the fingers at those screen points (X Y each): Began where none was down, else Moved
+	// from where it was
+	static string Finger (float[] xy)
+	{
+		Touch[] touches = new Touch[xy.Length / 2];
+		for (int i = 0; i < touches.Length; i++) {
+			Vector2 at = new Vector2 (xy [2 * i], xy [2 * i + 1]);
+			bool down = i < fingers.Length;
+			touches [i] = new Touch { fingerId = i, position = at, deltaPosition = down ? at - fingers [i].position : new Vector2 (), phase = down ? TouchPhase.Moved : TouchPhase.Began };
+		}
+		fingers = touches;
+		Host.SetTouches (touches);
+		Host.Step ();
+		return string.Join (", ", touches.Select (t => "finger " + t.fingerId + " " + t.phase));
 	}
 
 	// the player's animator enters a state with that behaviour
@@ -153,6 +206,17 @@ public static class Commands
 		logShown = Host.Log.Count;
 		urlsShown = Host.Urls.Count;
 		return string.Join ("\n", lines);
+	}
+
+	// where the object of that name is; a camera's field of view too
+	static string ShowObject (string name)
+	{
+		GameObject go = GameObject.Find (name);
+		if (go == null)
+			return "nothing named " + name;
+		Vector3 at = go.transform.position;
+		Camera camera = go.GetComponent<Camera> ();
+		return name + " at " + Format (at.x) + " " + Format (at.y) + " " + Format (at.z) + (camera ? ", field of view " + Format (camera.fieldOfView) : "");
 	}
 
 	// the items, runs of one shown once with their count; "-" if none

@@ -4,16 +4,16 @@ using Xunit;
 
 public class CreatureTests : GameTest
 {
-	static GameObject Sea()
+	static void Sea()
 	{
 		Run("load Killer_Whale_Sim2");
-		return Find("DetectionSphere");
 	}
 
 	[Fact]
 	public void CreaturesWakeSleepMoveStingAndGetTargets()
 	{
-		GameObject sphere = Sea(), tropical = Find("Tropical"), sardine = Find("Sardine"), turtle = Find("Turtle"), buoy = Find("Buoy");
+		Sea();
+		GameObject tropical = Find("Tropical"), sardine = Find("Sardine"), turtle = Find("Turtle"), buoy = Find("Buoy");
 		// the buoy bobs down, then up
 		float top = buoy.transform.position.y;
 		Run("run 2.8");
@@ -21,13 +21,13 @@ public class CreatureTests : GameTest
 		Run("run 2.9");
 		Assert.True(buoy.transform.position.y > top - 0.5f);
 		// out of the detection sphere an animal sleeps and stays put
-		Host.Separate(sphere, tropical);
+		Run("leave DetectionSphere Tropical");
 		Assert.False(tropical.GetComponent<Animator>().enabled);
 		Vector3 start = tropical.transform.position, sardineStart = sardine.transform.position;
 		Run("run 1");
 		Assert.Equal(start, tropical.transform.position);
 		// back in it wanders near its place; the waypoint follower heads for WayPoint1
-		Host.Contact(sphere, tropical);
+		Run("touch DetectionSphere Tropical");
 		Run("run 1");
 		Assert.True(tropical.GetComponent<Animator>().enabled);
 		Assert.InRange(Vector3.Distance(start, tropical.transform.position), 0.01f, 2.7f);
@@ -39,15 +39,15 @@ public class CreatureTests : GameTest
 		// the jellyfish drifts once awake and stings on contact
 		GameObject jelly = Find("JellyFish");
 		float y = jelly.transform.position.y;
-		Host.Contact(sphere, jelly);
+		Run("touch DetectionSphere JellyFish");
 		Run("run 1");
 		Assert.NotEqual(y, jelly.transform.position.y);
 		Run("touch JellyFish");
 		Assert.Equal(0.93f, Find("HealthBar").GetComponent<UnityEngine.UI.Image>().fillAmount, 3);
 		// the range script sleeps and wakes the turtle's AI; its child trigger picks a running point
-		Host.Separate(sphere, turtle);
+		Run("leave DetectionSphere Turtle");
 		Assert.False(turtle.GetComponentInChildren<AIRig>().enabled || turtle.GetComponent<StartSwimming>().enabled);
-		Host.Contact(sphere, turtle);
+		Run("touch DetectionSphere Turtle");
 		Assert.True(turtle.GetComponentInChildren<AIRig>().enabled && turtle.GetComponent<StartSwimming>().enabled);
 		Run("touch ChangePathTrigger");
 		Assert.Contains(turtle.GetComponentInChildren<AIRig>().AI.WorkingMemory.GetItem<GameObject>("Target"), Find("Manager").GetComponent<Refrences>().RunningPoints);
@@ -63,10 +63,10 @@ public class CreatureTests : GameTest
 		Run("touch Tropical");
 		Run("run 2");
 		Assert.True(Vector3.Distance(player.transform.position, tropical.transform.position) > near + 4f);
-		Host.Contact(turtle, Find("Water"));
+		Run("touch Turtle Water");
 		Assert.True(turtle.GetComponent<Animator>().GetBool("Swim"));
 		Assert.True(turtle.GetComponentInChildren<AIRig>().AI.WorkingMemory.GetItem<bool>("UnderAttack"));
-		Host.Contact(turtle, Find("Land"));
+		Run("touch Turtle Land");
 		Assert.True(turtle.GetComponentInChildren<AIRig>().AI.WorkingMemory.GetItem<bool>("OnLand"));
 	}
 

@@ -1,5 +1,3 @@
-using RenleRa.Json.Examples;
-using UnityEngine;
 using Xunit;
 
 public class JsonTests : GameTest
@@ -7,9 +5,7 @@ public class JsonTests : GameTest
 	[Fact]
 	public void JsonAndBsonSamplesRoundTrip()
 	{
-		new JNSimpleObjectSample().Sample();
-		Assert.Equal("4", Host.Log[Host.Log.Count - 1]);
-		new JNBsonSample().Sample();
-		Assert.Equal("Simple Object", Host.Log[Host.Log.Count - 1]);
+		Assert.StartsWith("4\n", Run("sample JNSimpleObjectSample"));
+		Assert.EndsWith("Simple Object\nran JNBsonSample", Run("sample JNBsonSample"));
 	}
 }

@@ -22,8 +22,7 @@ public class LandWaterTests : RoundTest
 		Assert.Equal(1f, controller.center.y);
 		Assert.Null(Find("ButtonUp"));
 		Assert.Null(Find("btn_Jump"));
-		Host.Separate(player, Find("Ground"));
-		Host.Step();
+		Run("leave Ground");
 		Assert.False(animator.GetBool("Land"));
 		Assert.NotNull(Find("ButtonDown"));
 		Run("touch Land");

@@ -56,6 +56,8 @@ public class MissionTests : RoundTest
 		Run("touch Male_diver");
 		Run("tap btn_Pause");
 		AssertPaused(true);
+		// the hidden HUD's pause button can't be tapped again
+		Assert.Equal("btn_Pause is not interactable", Run("tap btn_Pause"));
 		// the pause menu's Cancel button shows the sub-menu background
 		Assert.NotNull(Find("SubMenuBackground"));
 		Run("tap btn_Resume");

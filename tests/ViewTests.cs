@@ -20,9 +20,10 @@ public class ViewTests : GameTest
 		Assert.Equal(Time.time * 0.1f, Find("WaterSurface").GetComponent<MeshRenderer>().material.mainTextureOffset.y, 3);
 		Assert.True(Vector3.Distance(new Vector3(20f, 20f, 0f), Find("PlayerBlip").transform.localPosition) < 0.01f);
 		// two fingers moving apart zoom in
-		Host.SetTouches(new Touch { position = new Vector2(0f, 0f) }, new Touch { position = new Vector2(300f, 0f), deltaPosition = new Vector2(100f, 0f) });
-		Host.Step();
+		Run("finger 100 0 200 0");
+		Run("finger 0 0 300 0");
 		Assert.True(camera.fieldOfView < 60f);
+		Run("lift");
 		// the camera point eases back to its place
 		Transform body = Find("EmptyBody2").transform;
 		body.localPosition = Vector3.zero;
@@ -60,16 +61,13 @@ public class ViewTests : GameTest
 		Run("run 8");
 		Assert.Null(Find("BubbleBurst") ?? Find("BloodSplash"));
 		// a touch makes a joystick, its end removes it
-		Host.SetTouches(new Touch { phase = TouchPhase.Began });
-		Host.Step();
+		Run("finger 200 150");
 		Assert.NotNull(Find("Single Joystick(Clone)"));
-		Host.SetTouches(new Touch { phase = TouchPhase.Ended });
-		Run("run 0.1");
+		Run("lift");
 		Assert.Null(Find("Single Joystick(Clone)"));
 		// Space lets the ragdoll fall
 		Assert.True(Find("Hips").GetComponent<Rigidbody>().isKinematic);
-		Host.PressKey(KeyCode.Space);
-		Host.Step();
+		Run("key Space");
 		Assert.False(Find("Hips").GetComponent<Rigidbody>().isKinematic || Find("Ragdoll").GetComponent<Animator>().enabled);
 		// on the beach trigger the player is marked as landed
 		Run("touch Beach");
