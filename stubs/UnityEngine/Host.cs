@@ -133,7 +133,7 @@ namespace UnityEngine
                 Step(0.02f);
         }
 
-        // Empties the world, kept objects too (all of them become null), and forgets registrations and logs.
+        // Empties the world, kept objects too (all of them become null), forgets registrations and logs, reseeds Random.
         public static void Reset()
         {
             foreach (GameObject g in objects)
@@ -157,6 +157,8 @@ namespace UnityEngine
             clock = 0;
             Time.deltaTime = Time.fixedDeltaTime;
             Time.timeScale = 1f;
+            // the same random numbers in every new world, so runs repeat
+            Random.InitState(0);
             Application.loadedLevelName = "";
             Log.Clear();
             Urls.Clear();
