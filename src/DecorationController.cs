@@ -23,10 +23,7 @@ public class DecorationController : MonoBehaviour
             GetComponent<DecorationController>().enabled = false;
             // Each prop needs a child named "Sparkle", or this line throws.
             transform.FindChild("Sparkle").gameObject.SetActive(false);
-            if(name.Equals("MermaidBed"))
-            {
-                setProps();
-            }
+            setProps();
         }
     }
 

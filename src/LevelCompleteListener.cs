@@ -28,10 +28,10 @@ public class LevelCompleteListener : MonoBehaviour
 
 		// Unlocks one more level only when the furthest unlocked level was just beaten. Example:
 		// currentLevel 4 with value 5 becomes 6. Replaying an earlier level or finishing index 17
-		// leaves it unchanged. Only entry 0 is touched here.
-		if (UserPrefs.unlockLevelsArrays[0] == UserPrefs.currentLevel + 1 && UserPrefs.currentLevel < 17)
+		// leaves it unchanged. Only the current episode's entry is touched here.
+		if (UserPrefs.unlockLevelsArrays[UserPrefs.currentEpisode-1] == UserPrefs.currentLevel + 1 && UserPrefs.currentLevel < 17)
 		{
-			UserPrefs.unlockLevelsArrays[0] = UserPrefs.unlockLevelsArrays[0] + 1;
+			UserPrefs.unlockLevelsArrays[UserPrefs.currentEpisode-1] = UserPrefs.unlockLevelsArrays[UserPrefs.currentEpisode-1] + 1;
 		}
 		
 		UserPrefs.Save();

@@ -31,7 +31,10 @@ public class LevelFailListener : MonoBehaviour
 
 			// 10 coins per kill: 7 kills shows "+70" and adds 70 to totalCoins. This is saved at
 			// once so the coins survive leaving the screen.
-			coinsTextAndImage.GetComponentInChildren<Text>().text = "+"+ Variables.killCount*10;
+			if(coinsTextAndImage != null)
+			{
+				coinsTextAndImage.GetComponentInChildren<Text>().text = "+"+ Variables.killCount*10;
+			}
 			UserPrefs.totalCoins += Variables.killCount*10;
 			UserPrefs.Save();
 
@@ -120,7 +123,7 @@ public class LevelFailListener : MonoBehaviour
 		SingeltonBase<AdsManager>.Instance.ShowMopubAdOnLevelEnd();
 		Time.timeScale =1f;
 		Resources.UnloadUnusedAssets();
-		Destroy(GameObject.FindWithTag("LevelComplete"));
+		Destroy(GameObject.FindWithTag("LevelFail"));
 	}
 	
 	
@@ -215,7 +218,7 @@ public class LevelFailListener : MonoBehaviour
 			SingeltonBase<SoundManager>.Instance.UnMuteSound ();
 		}
 		GameObject.FindGameObjectWithTag("Loading").GetComponent<LoadingController>().showLoadingScreen();
-		// Past index 17 it flags the next episode slot and restarts at level 0. When no slot is
+		// Past index 17 it flags the next episode and moves on to its level 0. When no episode is
 		// left, the player goes to the menu.
 		if (UserPrefs.currentLevel + 1 >= 18)
 		{
@@ -223,6 +226,7 @@ public class LevelFailListener : MonoBehaviour
 			{
 				
 				UserPrefs.episodeUnlockArray[UserPrefs.currentEpisode] = true;
+				UserPrefs.currentEpisode ++;
 				
 				UserPrefs.currentLevel = 0;
 				

@@ -288,7 +288,7 @@ public class Player : MonoBehaviour {
 						
 						surfaceWaterEffect.Play ();
 					}
-					surfaceWaterEffect.emissionRate = 4 * Mathf.Ceil (y * 10);
+					surfaceWaterEffect.emissionRate = 4 * Mathf.Ceil (-y * 10);
 				} else {
 					surfaceWaterEffect.Stop ();
 				}
@@ -378,6 +378,7 @@ public class Player : MonoBehaviour {
 					trg.transform.position = offsetPosition;
 					trg.transform.rotation = rotation;
 					trg.transform.LookAt(enemyColliders[i].transform);
+					Destroy(trg, 3f);
                     
                     //reset the camera target after 3 seconds
                     Invoke("setCameraTarget", 3f);

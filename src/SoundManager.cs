@@ -272,16 +272,18 @@ public class SoundManager : SingeltonBase<SoundManager> {
 
 	}
 	/// <summary>
-	/// Only this object's own AudioSource is muted. BackgroundSoundSource keeps playing, so the
-	/// gameplay track started in Start stays audible.
+	/// Mutes this object's own AudioSource and BackgroundSoundSource, so the gameplay track
+	/// started in Start is silent too; effects and the run loop stay audible.
 	/// </summary>
 	public void MuteMusic()  // here we mute wave clips only
 	{
 		GetComponent<AudioSource>().mute = true;
+		BackgroundSoundSource.mute = true;
 	}
 	public void UnMuteMusic()
 	{
 		GetComponent<AudioSource>().mute = false;
+		BackgroundSoundSource.mute = false;
 	}
 
 

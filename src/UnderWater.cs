@@ -29,9 +29,6 @@ public class UnderWater : MonoBehaviour
 
 		defaultFog = RenderSettings.fog;
 		defaultFogColor = RenderSettings.fogColor;
-		// Applies the underwater colour right away, after the default has been saved, so the
-		// surface state keeps the original.
-		RenderSettings.fogColor = underWaterFog;
 		defaultFogDensity = RenderSettings.fogDensity;
 		defaultSkybox = RenderSettings.skybox;
 		defaultBackgroundColor = Camera.main.backgroundColor;
@@ -69,10 +66,10 @@ public class UnderWater : MonoBehaviour
             if (isUnderWaterFog)
             {
                 isUnderWaterFog = false;
-                // Restores the saved colour and skybox, but fog stays enabled because
-                // RenderSettings.fog is not reset.
+                // Restores the saved fog, colour, density and skybox.
+                RenderSettings.fog = defaultFog;
                 RenderSettings.fogColor = defaultFogColor;
-                RenderSettings.fogDensity = 0.005f;
+                RenderSettings.fogDensity = defaultFogDensity;
 				RenderSettings.skybox = defaultSkybox;
 				Camera.main.backgroundColor = defaultBackgroundColor;
 			}

@@ -104,6 +104,10 @@ public class FightTests : RoundTest
 		Assert.Null(Find("LevelFail(Clone)"));
 		Run("run 0.2");
 		Assert.NotNull(Find("LevelFail(Clone)"));
+		// its close handler takes the popup's panel down
+		Find("LevelFail(Clone)").GetComponent<LevelFailListener>().onCloseBtnClick();
+		Run("run 0.02");
+		Assert.Null(GameObject.FindWithTag("LevelFail"));
 		UserPrefs.currentLevel = 17;
 		Run("load Killer_Whale_Sim2");
 		Run("touch JellyFish");
@@ -181,5 +185,16 @@ public class FightTests : RoundTest
 		Run("tap btn_Home");
 		Assert.Equal("MenuScene", Application.loadedLevelName);
 		Assert.Equal(GameState.MAINMENU, State);
+		// a level-fail popup without its coins panel still pays the kills
+		Run("run 0.1");
+		Run("tap btn_PlayMM");
+		Run("tap btn_FreeMode");
+		Run("run 1.1");
+		Run("touch Male_diver");
+		SingeltonBase<GameManager>.Instance.ChangeState(GameState.LEVELFAIL);
+		Find("LevelFail(Clone)").GetComponent<LevelFailListener>().coinsTextAndImage = null;
+		Run("run 0.02");
+		Reread();
+		Assert.Equal(30, UserPrefs.totalCoins);
 	}
 }

@@ -15,9 +15,10 @@ public class HomeTests : GameTest
 		Assert.Contains("\"Mirror\":true", PlayerPrefs.GetString("decorationPropsUnlockArray"));
 		Assert.Null(Find("MirrorSilhoutte"));
 		Assert.False(sparkle.gameObject.activeSelf);
-		// the next load starts it in place; a locked prop stays in the sea
+		// the next load starts it in place, its silhouette hidden; a locked prop stays in the sea
 		Run("load Killer_Whale_Sim2");
 		Assert.Equal(Find("MirrorPlace").transform.position, Find("Mirror").transform.position);
+		Assert.Null(Find("MirrorSilhoutte"));
 		Assert.NotEqual(Find("pianoPlace").transform.position, Find("piano").transform.position);
 	}
 

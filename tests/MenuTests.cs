@@ -12,7 +12,7 @@ public class MenuTests : RoundTest
 		Assert.Equal(sound ? "settings-btn-up" : "settings-btn-press", Find("SoundToggle").GetComponent<Image>().sprite.name);
 		Assert.Equal(music ? "music-on" : "music-off", Find("MusicToggle").GetComponent<Image>().sprite.name);
 		Assert.Equal(!(sound && music), manager.GetComponent<AudioSource>().mute);
-		Assert.Equal(!sound, manager.BackgroundSoundSource.mute);
+		Assert.Equal(!(sound && music), manager.BackgroundSoundSource.mute);
 		Assert.Equal(!sound, manager.gamePlayEffectsSource.mute);
 		Assert.Equal(!sound, manager.runSoundSource.mute);
 	}

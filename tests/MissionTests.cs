@@ -38,6 +38,32 @@ public class MissionTests : RoundTest
 		Assert.Equal(2, UserPrefs.unlockLevelsArrays[0]);
 	}
 
+	[Fact]
+	public void PastTheLastLevel_TheNextEpisodeStarts_AndUnlocksItsOwnLevels()
+	{
+		// two episodes of the same levels, the first played to its end
+		int[,] food = Constants.totalFoodPerLevel;
+		Constants.totalFoodPerLevel = new int[2, 18];
+		for (int level = 0; level < 18; level++)
+			Constants.totalFoodPerLevel[0, level] = Constants.totalFoodPerLevel[1, level] = food[0, level];
+		UserPrefs.unlockLevelsArrays = new[] { 18, 1 };
+		UserPrefs.episodeUnlockArray = new[] { true, false };
+		Round(17);
+		SingeltonBase<GameManager>.Instance.ChangeState(GameState.LEVELFAIL);
+		Run("run 0.02");
+		Find("LevelFail(Clone)").GetComponent<LevelFailListener>().NextLevel();
+		Run("run 0.1");
+		Assert.Equal(GameState.GAMEPLAY, State);
+		Assert.Equal(2, UserPrefs.currentEpisode);
+		Assert.Equal(0, UserPrefs.currentLevel);
+		Assert.True(UserPrefs.episodeUnlockArray[1]);
+		// its first mission done, its second level unlocks
+		EatDivers(3);
+		Assert.Equal(GameState.LEVELCOMPLETE, State);
+		Assert.Equal(new[] { 18, 2 }, UserPrefs.unlockLevelsArrays);
+		Constants.totalFoodPerLevel = food;
+	}
+
 	// the pause menu open or gone, time stopped or going, music muted, radar off and HUD hidden or not
 	static void AssertPaused(bool paused)
 	{

@@ -8,11 +8,11 @@ public class SoundTests : GameTest
 	{
 		SoundManager sound = SoundManager.Instance;
 		AudioSource music = sound.GetComponent<AudioSource>();
-		// music off mutes the music source alone; sound off mutes all, sound on unmutes all
+		// music off mutes both music sources alone; sound off mutes all, sound on unmutes all
 		Run("tap btn_Settings");
 		Run("tap MusicToggle");
-		Assert.True(music.mute);
-		Assert.False(sound.gamePlayEffectsSource.mute || sound.BackgroundSoundSource.mute);
+		Assert.True(music.mute && sound.BackgroundSoundSource.mute);
+		Assert.False(sound.gamePlayEffectsSource.mute || sound.runSoundSource.mute);
 		Run("tap SoundToggle");
 		Assert.True(sound.gamePlayEffectsSource.mute && sound.BackgroundSoundSource.mute && sound.runSoundSource.mute);
 		Run("tap SoundToggle");

@@ -41,6 +41,15 @@ public class ViewTests : GameTest
 		Run("run 3");
 		Assert.False(Find("Bubbles").GetComponent<ParticleSystem>().isPlaying);
 		Assert.Equal(sky, RenderSettings.skybox);
+		Assert.False(RenderSettings.fog);
+		// a scene that starts with the camera above the water keeps the surface's fog colour
+		RenderSettings.fogColor = Color.white;
+		Application.LoadLevel("Killer_Whale_Sim2");
+		Host.Step();
+		camera = Camera.main;
+		camera.GetComponent<UnderWater>().underwaterLevel = 0;
+		Host.Step();
+		Assert.Equal(Color.white, RenderSettings.fogColor);
 	}
 
 	[Fact]
