@@ -41,7 +41,8 @@ public class MissionTests : RoundTest
 	[Fact]
 	public void PastTheLastLevel_TheNextEpisodeStarts_AndUnlocksItsOwnLevels()
 	{
-		// two episodes of the same levels, the first played to its end
+		// two episodes of the same levels; on the first's last level the level-fail screen moves on,
+		// as its unlock popup has it do
 		int[,] food = Constants.totalFoodPerLevel;
 		Constants.totalFoodPerLevel = new int[2, 18];
 		for (int level = 0; level < 18; level++)

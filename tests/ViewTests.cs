@@ -46,8 +46,7 @@ public class ViewTests : GameTest
 		RenderSettings.fogColor = Color.white;
 		Application.LoadLevel("Killer_Whale_Sim2");
 		Host.Step();
-		camera = Camera.main;
-		camera.GetComponent<UnderWater>().underwaterLevel = 0;
+		Camera.main.GetComponent<UnderWater>().underwaterLevel = 0;
 		Host.Step();
 		Assert.Equal(Color.white, RenderSettings.fogColor);
 	}
