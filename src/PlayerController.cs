@@ -258,7 +258,7 @@ public class PlayerController : Player {
 	public void DisableGrabAttack()
 	{
 		// Grab flags are released 1.6 s after this call; bite flags after 0.4 s.
-		Invoke ("wait", (float)1.6);
+		Invoke ("wait", 1.6f);
 	}
 	
 	//invoked function to release grap attack animator
@@ -271,7 +271,7 @@ public class PlayerController : Player {
 
 	public void DisableBiteAttack()
 	{
-		Invoke ("WaitBite", (float)0.4);
+		Invoke ("WaitBite", 0.4f);
 	}
 	
 	void WaitBite()
