@@ -10,9 +10,7 @@ public class LevelCompleteListener : MonoBehaviour
 	{
 		// currentLevel is 0-based and analytics use 1-based numbers, so index 4 is logged as
 		// "GamePlay:LevelComplete 5".
-		int tempCurrentLevelForAnalytics = UserPrefs.currentLevel + 1;
-		
-		SingeltonBase<GAManager>.Instance.LogDesignEvent("GamePlay:LevelComplete " + tempCurrentLevelForAnalytics);
+		SingeltonBase<GAManager>.Instance.LogDesignEvent("GamePlay:LevelComplete " + (UserPrefs.currentLevel + 1));
 		
 		SingeltonBase<SoundManager>.Instance.muteMusicExceptEffectSource();
 

@@ -12,9 +12,7 @@ public class LevelFailListener : MonoBehaviour
 	{
 		if (Variables.currentModeType.Equals (Variables.ModeType.CAREERMODE)) {
 			// 1-based for analytics: index 4 logs "GamePlay:LevelFailed 5".
-			int tempCurrentLevelForAnalytics = UserPrefs.currentLevel + 1;
-
-			SingeltonBase<GAManager>.Instance.LogDesignEvent("GamePlay:LevelFailed " + tempCurrentLevelForAnalytics);
+			SingeltonBase<GAManager>.Instance.LogDesignEvent("GamePlay:LevelFailed " + (UserPrefs.currentLevel + 1));
 		} else 
 		{
 			SingeltonBase<GAManager>.Instance.LogDesignEvent("GamePlay:FreeMode:Death");
