@@ -518,17 +518,17 @@ public class Player : MonoBehaviour {
 	/// <summary>
 	/// Counts hits so the scream plays on every third one.
 	/// </summary>
-	int i = 0;
+	int hitCount = 0;
 	//function to apply a hit to the player
 	public void GetHit(int damage)
 	{
 		// Hits are ignored once dead, so the death sequence starts only once.
 		if (!playerHealth.getDeathStatus () && !Variables.isDead) {
 
-            i++;
-            if (i == 3)
+            hitCount++;
+            if (hitCount == 3)
             {
-                i = 0;
+                hitCount = 0;
                 SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.PLAYERSCREAM);
             }
 
