@@ -60,13 +60,11 @@ public class LevelSettingsListener : MonoBehaviour
   public void SetSound() {
     if (UserPrefs.isSound) {
       UserPrefs.isSound = false;
-      Sprite spriteSound = references.GetSprite("settings-btn-press");
-      btnSound.GetComponent<Image>().sprite = spriteSound;
+      btnSound.GetComponent<Image>().sprite = references.GetSprite("settings-btn-press");
       SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.MUTESOUND);
     } else {
       UserPrefs.isSound = true;
-      Sprite spriteSound = references.GetSprite("settings-btn-up");
-      btnSound.GetComponent<Image>().sprite = spriteSound;
+      btnSound.GetComponent<Image>().sprite = references.GetSprite("settings-btn-up");
       SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.UNMUTESOUND);
     }
     // Saved after every flip, not batched at close.
@@ -76,13 +74,11 @@ public class LevelSettingsListener : MonoBehaviour
   public void SetMusic() {
     if (UserPrefs.isMusic) {
       UserPrefs.isMusic = false;
-      Sprite spriteMusic = references.GetSprite("music-off");
-      btnMusic.GetComponent<Image>().sprite = spriteMusic;
+      btnMusic.GetComponent<Image>().sprite = references.GetSprite("music-off");
       SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.MUTEMUSIC);
     } else {
       UserPrefs.isMusic = true;
-      Sprite spriteMusic = references.GetSprite("music-on");
-      btnMusic.GetComponent<Image>().sprite = spriteMusic;
+      btnMusic.GetComponent<Image>().sprite = references.GetSprite("music-on");
       SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.UNMUTEMUSIC);
     }
     UserPrefs.Save();

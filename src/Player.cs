@@ -117,11 +117,9 @@ public class Player : MonoBehaviour {
         attacking_position_controller = GetComponent<AttackingPositionController>();
 
         //initilaize the effect references
-        string surfaceEffectName = "SurfaceWaterEffect";
-		string underSurfaceEffectName = "UnderSurfaceWaterEffect";
 		// Child names must match exactly, or GetComponent is called on null and throws.
-		surfaceWaterEffect =  playerTransform.FindChild(surfaceEffectName).GetComponent<ParticleSystem>();
-		underSurfaceWaterEffect = playerTransform.FindChild(underSurfaceEffectName).GetComponent<ParticleSystem>();
+		surfaceWaterEffect =  playerTransform.FindChild("SurfaceWaterEffect").GetComponent<ParticleSystem>();
+		underSurfaceWaterEffect = playerTransform.FindChild("UnderSurfaceWaterEffect").GetComponent<ParticleSystem>();
 		
 		//getting the reference to the script handling time out and player health bar
 		eventHandler = GameObject.FindWithTag("Hud").GetComponent<EventHandler>();
@@ -373,10 +371,9 @@ public class Player : MonoBehaviour {
 				if(enemyColliders[i].CompareTag("Enemy")){
 					enemyColliders[i].GetComponent<NPCEnemy>().getHit(5);
 					Vector3 offsetPosition = new Vector3(enemyColliders[i].transform.position.x+UnityEngine.Random.Range(-1,1), enemyColliders[i].transform.position.y, enemyColliders[i].transform.position.z);
-					Quaternion rotation = transform.rotation;
 					GameObject trg = new GameObject();
 					trg.transform.position = offsetPosition;
-					trg.transform.rotation = rotation;
+					trg.transform.rotation = transform.rotation;
 					trg.transform.LookAt(enemyColliders[i].transform);
 					Destroy(trg, 3f);
                     
