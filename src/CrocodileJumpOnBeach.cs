@@ -7,7 +7,7 @@ public class CrocodileJumpOnBeach : MonoBehaviour
     [HideInInspector]
     public float timer;
     bool JustOnce;
-    CharacterController PlayerController;
+    CharacterController PlayerCharacterController;
     Player PlayerObj;
     MeshCollider Water1Collider;
     
@@ -22,7 +22,7 @@ public class CrocodileJumpOnBeach : MonoBehaviour
         PlayerObj = FindObjectOfType<Player>();
       
         Crocodile = GameObject.FindGameObjectWithTag("Player").GetComponent<Transform>();
-        PlayerController = Crocodile.GetComponent<CharacterController>();
+        PlayerCharacterController = Crocodile.GetComponent<CharacterController>();
         TriggeredLand = false;
     }
 

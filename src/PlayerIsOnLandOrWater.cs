@@ -14,7 +14,7 @@ public class PlayerIsOnLandOrWater : MonoBehaviour {
     float timer;
     float timerForLand;
     Player PlayerObj;
-    CharacterController PlayerController;
+    CharacterController PlayerCharacterController;
     CrocodileJumpOnBeach BeachObject;
     GameObject watereffect;
     EasyMobileJoystick JoysStick;
@@ -25,7 +25,7 @@ public class PlayerIsOnLandOrWater : MonoBehaviour {
     {
         timerForLand = timer = 3.0f;
         PlayerObj = GetComponent<Player>();
-        PlayerController = GetComponent<CharacterController>();
+        PlayerCharacterController = GetComponent<CharacterController>();
         BeachObject = FindObjectOfType<CrocodileJumpOnBeach>();
         watereffect = transform.Find("Water Fountain Mod").gameObject;
         JoysStick = GameObject.FindGameObjectWithTag("Joystick").GetComponent<EasyMobileJoystick>();
@@ -39,7 +39,7 @@ public class PlayerIsOnLandOrWater : MonoBehaviour {
         {
             // Eases the center toward swim height at rate 4 per second rather than snapping. This
             // is skipped while a boat hit is active.
-            PlayerController.center = Vector3.Lerp(PlayerController.center, new Vector3(0, 1.001f, 0.2f), Time.deltaTime * 4);
+            PlayerCharacterController.center = Vector3.Lerp(PlayerCharacterController.center, new Vector3(0, 1.001f, 0.2f), Time.deltaTime * 4);
         }
 
 
@@ -52,7 +52,7 @@ public class PlayerIsOnLandOrWater : MonoBehaviour {
         // contact.
         if(boatHit)
         {            
-                PlayerController.center = new Vector3(0, 0.9f, 0.2f); 
+                PlayerCharacterController.center = new Vector3(0, 0.9f, 0.2f); 
         }       
     }
 
