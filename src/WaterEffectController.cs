@@ -14,7 +14,7 @@ public class WaterEffectController : MonoBehaviour {
     /// <summary>
     /// Water surface height in world units; at or above it counts as out of the water.
     /// </summary>
-    float yPosition = 108;
+    float surfaceHeight = 108;
     
 	void Start ()
     {
@@ -29,7 +29,7 @@ public class WaterEffectController : MonoBehaviour {
 		// The two flags make each transition fire once; each branch rearms the other.
 		if (toggleStop == false)
         {
-			if(player.position.y >= yPosition)
+			if(player.position.y >= surfaceHeight)
             {
 				toggleStop = true;
 				togglePlay = false;
@@ -44,7 +44,7 @@ public class WaterEffectController : MonoBehaviour {
 
 		if (togglePlay == false)
         {
-			if(player.position.y < yPosition)
+			if(player.position.y < surfaceHeight)
             {
 				toggleStop = false;
 				togglePlay = true;
