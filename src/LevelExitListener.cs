@@ -31,7 +31,7 @@ public class LevelExitListener : MonoBehaviour
 			// it by tag.
 			if(GameObject.FindGameObjectWithTag("Radar"))
 			{
-			(GameObject.FindGameObjectWithTag("Radar").GetComponent<NewRadar>()).enabled = false;
+			GameObject.FindGameObjectWithTag("Radar").GetComponent<NewRadar>().enabled = false;
 			}
 
 			// Freezes time-driven gameplay. BtnOnClick sets it back to 1 before any branch runs.
@@ -58,7 +58,7 @@ public class LevelExitListener : MonoBehaviour
 
 			if (GameObject.FindGameObjectWithTag ("Radar"))
 			{
-				(GameObject.FindGameObjectWithTag ("Radar").GetComponent<NewRadar>()).enabled = true;
+				GameObject.FindGameObjectWithTag ("Radar").GetComponent<NewRadar>().enabled = true;
 			}
 			GameObject.FindWithTag("Hud").GetComponent<EventHandler>().HideHud(true, 1);
 
